@@ -63,7 +63,12 @@ namespace CallaVan {
 					Settings.Default.AuthenticatedUser = "";
 					Settings.Default.AuthenticatedPass = "";
 					Settings.Default.Save();
-					showLogin();
+					if (Settings.Default.ShowRegisterOnStart) {
+						showRegister();
+					}
+					else {
+						showLogin();
+					}
 				}
 			}
 			catch (Exception) {
@@ -120,6 +125,7 @@ namespace CallaVan {
 			NewGAccessPoints.SelectionMode = SelectionMode.One;
 			NewGAccessPoints.Cursor = Cursors.Hand;
 			NewGAccessPoints.SelectedIndexChanged += new System.EventHandler(NewGAccessPoints_SelectedIndexChanged);
+			NewGAccessPoints.SelectedIndexChanged += new System.EventHandler(AccessPoints_SelectedIndexChanged);
 
 			this.ConnectPanel.Controls.Add(NewGAccessPoints);
 
@@ -1282,7 +1288,7 @@ namespace CallaVan {
 					catch (Exception) {
 					}
 					closeToNotification = false;
-					Application.Exit();
+					Invoke(new MethodInvoker(Application.Exit));
 				}).Start();
 			}
 			else {
@@ -2273,7 +2279,7 @@ namespace CallaVan {
 			// 
 			this.notifyIcon.ContextMenuStrip = this.contextMenuStrip;
 			resources.ApplyResources(this.notifyIcon, "notifyIcon");
-			this.notifyIcon.Click += new System.EventHandler(this.notifyIcon_Click);
+			this.notifyIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(this.notifyIcon_Click);
 			// 
 			// contextMenuStrip
 			// 
