@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using CallaVan.Properties;
 using Xunit;
@@ -11,6 +12,12 @@ namespace CallaVan.Tests {
 			Window.FirstStart(true);
 			string taken = Window.NewAccount(), username = "new" + Guid.NewGuid().ToString("N").Substring(0, 8);
 			using (Window window = new Window()) {
+				window.Call("TermsLink_LinkClicked", null, null);
+				TermsForm terms = null;
+				Window.Until(() => (terms = Application.OpenForms.OfType<TermsForm>().FirstOrDefault()) != null);
+				Assert.StartsWith("Terms of use", terms.Controls.OfType<TextBox>().Single().Text);
+				terms.Invoke(new MethodInvoker(terms.Close));
+
 				window.Type("RegUsername", taken);
 				window.Type("RegEmail", "someone@example.org");
 				window.Type("RegPassword", "secret1");

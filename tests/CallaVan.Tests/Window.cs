@@ -61,13 +61,17 @@ namespace CallaVan.Tests {
 			return phoneBook.Entries[MainForm.ConnectionName];
 		}
 
-		/// <summary>Dials the program's entry as another program would, without a window.</summary>
-		public static void Dial(string address) {
+		public static void MakeEntry(string address) {
 			RasPhoneBook phoneBook = new RasPhoneBook();
 			phoneBook.Open(true);
 			phoneBook.Entries.Remove(MainForm.ConnectionName);
 			phoneBook.Entries.Add(RasEntry.CreateVpnEntry(MainForm.ConnectionName, address, RasVpnStrategy.PptpOnly,
 				RasDevice.GetDeviceByName("(PPTP)", RasDeviceType.Vpn, false)));
+		}
+
+		/// <summary>Dials the program's entry as another program would, without a window.</summary>
+		public static void Dial(string address) {
+			MakeEntry(address);
 			RasDialer dialer = new RasDialer(new System.ComponentModel.Container());
 			dialer.EntryName = MainForm.ConnectionName;
 			dialer.PhoneBookPath = RasPhoneBook.GetPhoneBookPath(RasPhoneBookType.User);
@@ -135,12 +139,18 @@ namespace CallaVan.Tests {
 		}
 
 		/// <summary>Waits for a message box, closes it and gives its text.</summary>
-		public static string Message() {
+		public static string Message(int ms = 20000) {
 			Form box = null;
-			Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType().Name == "MessageBoxForm")) != null);
+			Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType().Name == "MessageBoxForm")) != null, ms);
 			string text = (string)box.GetType().GetField("msgbox_text", Members).GetValue(box);
 			box.Invoke(new MethodInvoker(box.Close));
 			return text;
+		}
+
+		/// <summary>Whether a tray balloon with this title is up.</summary>
+		public static bool Balloon(string title) {
+			return Application.OpenForms.Cast<Form>().Any(form => form.GetType().Name == "BalloonWindow" &&
+				title == (string)form.GetType().GetField("title", Members).GetValue(form));
 		}
 
 		/// <summary>Quits through the tray menu's Exit, which disconnects first.</summary>
