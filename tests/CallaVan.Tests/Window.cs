@@ -34,7 +34,7 @@ namespace CallaVan.Tests {
 			Form = form;
 		}
 
-		/// <summary>Starts the stand-in once and points the settings at it; clears what a start reads.</summary>
+		/// <summary>Starts the stand-in once and points the settings at it.</summary>
 		public static void UseServer() {
 			if (server == null) {
 				server = ApiServer.Server.Start(Port);
