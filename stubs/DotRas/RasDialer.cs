@@ -1,9 +1,11 @@
 // Stand-in for Windows RAS behind the DotRas library (see RasPhoneBook.cs): dialing, the connections
-// of this process, and the watchers that hear of them.
+// of every process of the user, and the watchers that hear of them. The connections are recorded in
+// rasconnections.txt beside the user's phonebook, one line each, from the dial until HangUp.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -136,9 +138,16 @@ namespace DotRas {
 		}
 	}
 
+	/// <summary>
+	/// A connection of any process of the user: a line "entry, number, address, ticks of the dial",
+	/// tab-separated, in the record, until a process hangs it up.
+	/// </summary>
 	public class RasConnection {
-		private static readonly List<RasConnection> active = new List<RasConnection>();
+		private static readonly string recordPath = Path.Combine(
+			Path.GetDirectoryName(RasPhoneBook.GetPhoneBookPath(RasPhoneBookType.User)), "rasconnections.txt");
+		private static readonly object recordLock = new object();
 
+		private string record;
 		private string phoneNumber;
 		private IPAddress address;
 		private DateTime connectedAt;
@@ -146,27 +155,45 @@ namespace DotRas {
 		public string EntryName { get; private set; }
 
 		internal static RasConnection Add(string entryName, string phoneNumber, IPAddress address) {
-			RasConnection connection = new RasConnection();
-			connection.EntryName = entryName;
-			connection.phoneNumber = phoneNumber;
-			connection.address = address;
-			connection.connectedAt = DateTime.Now;
-			lock (active) {
-				active.Add(connection);
+			RasConnection connection = Read(string.Join("\t", entryName, phoneNumber, address, DateTime.Now.Ticks));
+			lock (recordLock) {
+				List<string> records = Records();
+				records.Add(connection.record);
+				Directory.CreateDirectory(Path.GetDirectoryName(recordPath));
+				File.WriteAllLines(recordPath, records);
 			}
 			return connection;
 		}
 
+		private static RasConnection Read(string record) {
+			string[] fields = record.Split('\t');
+			RasConnection connection = new RasConnection();
+			connection.record = record;
+			connection.EntryName = fields[0];
+			connection.phoneNumber = fields[1];
+			connection.address = IPAddress.Parse(fields[2]);
+			connection.connectedAt = new DateTime(long.Parse(fields[3]));
+			return connection;
+		}
+
+		private static List<string> Records() {
+			return File.Exists(recordPath) ? new List<string>(File.ReadAllLines(recordPath)) : new List<string>();
+		}
+
 		public static ReadOnlyCollection<RasConnection> GetActiveConnections() {
-			lock (active) {
-				return new List<RasConnection>(active).AsReadOnly();
+			lock (recordLock) {
+				return Records().ConvertAll(Read).AsReadOnly();
 			}
 		}
 
 		public void HangUp() {
 			bool removed;
-			lock (active) {
-				removed = active.Remove(this);
+			lock (recordLock) {
+				List<string> records = Records();
+				removed = records.Remove(record);
+				if (removed) {
+					File.WriteAllLines(recordPath, records);
+				}
 			}
 			if (removed) {
 				RasConnectionWatcher.RaiseAll(this, false);

@@ -1,6 +1,7 @@
 // Stand-in for Windows RAS behind the DotRas library: only the members that CallaVan calls, written
 // from those calls. Entries are kept in a text file at GetPhoneBookPath, devices are a fixed list of
-// VPN miniports, and a dial resolves the entry's server and lives in this process until HangUp.
+// VPN miniports, and a dial resolves the entry's server and lives, for every process of the user,
+// until HangUp (see RasDialer.cs).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
