@@ -49,7 +49,10 @@ namespace CallaVan {
 		APIResponse AccountIP = new APIResponse();
 
 		private void MainForm_Load(object sender, EventArgs e) {
-			init();
+			// Mono raises Load again each time a change of ShowInTaskbar recreates the handle, and the first
+			// time before the window knows its thread, so that init's threads could not invoke on it yet.
+			Load -= MainForm_Load;
+			BeginInvoke(new MethodInvoker(init));
 		}
 
 		protected void setup() {
@@ -108,6 +111,8 @@ namespace CallaVan {
 		private APIResponse TimeLeft;
 		public MainForm(string lang) {
 			Thread.CurrentThread.CurrentUICulture = new CultureInfo(lang);
+			// Timer callbacks, and under Mono what they invoke, run on threads that take this default.
+			CultureInfo.DefaultThreadCurrentUICulture = Thread.CurrentThread.CurrentUICulture;
 
 			InitializeComponent();
 			NewGAccessPoints = new GListBox();
@@ -640,6 +645,9 @@ namespace CallaVan {
 								else {
 									Thread.Sleep(60000);
 								}
+							}
+							catch (ThreadAbortException) {
+								// Ends the thread: Mono's end of the run waits for a sleep in the handler below.
 							}
 							catch (Exception) {
 								//api is down, probably, or error in HTTP response
@@ -1334,7 +1342,8 @@ namespace CallaVan {
 		}
 
 		private void restoreToolStripMenuItem_Click(object sender, EventArgs e) {
-			if (WindowState == FormWindowState.Minimized) {
+			// Under Mono a window hidden in the tray reports itself as not minimised.
+			if (WindowState == FormWindowState.Minimized || !Visible) {
 				WindowState = FormWindowState.Normal;
 				ShowInTaskbar = true;
 				Visible = true;
@@ -1347,6 +1356,10 @@ namespace CallaVan {
 			if (closeToNotification) {
 				e.Cancel = true;
 				WindowState = FormWindowState.Minimized;
+			}
+			else {
+				// Under Mono an icon still shown when the run ends hangs the process in its finalizer.
+				notifyIcon.Visible = false;
 			}
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DotRas;
 using Xunit;
@@ -87,34 +88,48 @@ namespace CallaVan.Tests {
 			window.LogIn(Window.NewAccount());
 			window.Connect(0, "Auto");
 			Window.Until(() => window.Shows("StatusPanel"));
+			Thread advertisement = window.Get<Thread>("advertisement");
 			window.Dispose();
 			Assert.False(MainForm.isConnected);
 			Assert.Equal("127.0.0.1", Window.Entry().PhoneNumber);
+			// Under Mono a shown icon or a living ads thread holds the end of the process.
+			Assert.False(window.Get<NotifyIcon>("notifyIcon").Visible);
+			Assert.True(advertisement.Join(5000));
 		}
 
 		[Fact]
-		public void CloseGoesToTheTrayAndATrayClickBringsTheWindowBack() {
+		public void CloseGoesToTheTrayAndTheTrayBringsTheWindowBackAsItWas() {
 			Window.FirstStart(false);
 			using (Window window = new Window()) {
+				window.LogIn(Window.NewAccount());
+				window.Connect(0, "Auto");
+				Window.Until(() => window.Shows("StatusPanel"));
 				NotifyIcon notifyIcon = window.Get<NotifyIcon>("notifyIcon");
-				// The close button (Esc), then the title bar's close.
-				foreach (Action close in new Action[] { () => window.Click("CloseButton"), () => window.Do(window.Form.Close) }) {
+				Action trayClick = () => window.Do(() => typeof(NotifyIcon).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(notifyIcon, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }));
+				// The close button (Esc) and the tray menu's Restore, then the title bar's close and a tray click.
+				foreach (Action[] closeAndRestore in new[] {
+					new Action[] { () => window.Click("CloseButton"), () => window.Click("restoreToolStripMenuItem") },
+					new Action[] { () => window.Do(window.Form.Close), trayClick } }) {
 					// Again until the window manager, which minimises, has taken the window.
 					Window.Until(() => {
-						close();
-						System.Threading.Thread.Sleep(500);
+						closeAndRestore[0]();
+						Thread.Sleep(500);
 						return !window.Read(() => window.Form.Visible);
 					});
-					window.Do(() => typeof(NotifyIcon).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
-						.Invoke(notifyIcon, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }));
+					closeAndRestore[1]();
 					Window.Until(() => window.Read(() => window.Form.Visible && window.Form.WindowState == FormWindowState.Normal));
+					// Time for a start run again, which would drop the connection.
+					Thread.Sleep(3000);
+					Assert.True(window.Shows("StatusPanel"));
+					Assert.True(MainForm.isConnected);
 				}
 			}
 		}
 
 		[Fact]
-		public void UninstallRemovesTheEntry() {
-			Window.MakeEntry("localhost");
+		public void UninstallHangsUpAndRemovesTheEntry() {
+			Window.Dial("localhost");
 			string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			// Alone in its folder, CallaVan.exe finds DotRas only among its embedded resources.
@@ -123,6 +138,7 @@ namespace CallaVan.Tests {
 			Assert.True(uninstall.WaitForExit(60000));
 			Assert.Equal(0, uninstall.ExitCode);
 			Assert.Null(Window.Entry());
+			Assert.False(MainForm.isConnected);
 			Directory.Delete(folder, true);
 		}
 	}

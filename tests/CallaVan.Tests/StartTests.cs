@@ -24,9 +24,16 @@ namespace CallaVan.Tests {
 		[Fact]
 		public void BulgarianShowsBulgarianTexts() {
 			Window.FirstStart(false);
+			string username = Window.NewAccount();
 			using (Window window = new Window("bg")) {
 				Assert.Equal("Вход", window.Text("HeaderTitle"));
 				Assert.Equal("Парола:", window.Text("PasswordLabel"));
+				window.LogIn(username);
+				// Set again each second by a timer.
+				window.Type("ConnTimeLabel", "");
+				Window.Until(() => window.Text("ConnTimeLabel") != "");
+				Assert.Equal("Оставащо време:", window.Text("ConnTimeLabel"));
+				Assert.EndsWith("(безплатно)", window.Text("ConnTime"));
 			}
 		}
 
@@ -56,11 +63,8 @@ namespace CallaVan.Tests {
 		[Fact]
 		public void ConnectionFoundAtStartIsDroppedFirst() {
 			Window.FirstStart(false);
+			Window.Dial("localhost");
 			using (Window window = new Window()) {
-				Window.Dial("localhost");
-				// What Load runs: under Mono, Load comes before the window knows its thread, so the tests
-				// run it once the window is up.
-				window.Do(() => window.Form.init());
 				Window.Until(() => !MainForm.isConnected && window.Shows("LoginPanel"));
 				Assert.Equal("127.0.0.1", Window.Entry().PhoneNumber);
 			}
