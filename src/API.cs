@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Specialized;
 using System.Net;
 using System.Text;
@@ -53,8 +54,9 @@ namespace CallaVan {
 			Call("log_start");
 		}
 
-		public void LogError(RasException exception, string username) {
-			Call("log_error", "username", username, "code", exception.ErrorCode.ToString(), "message", exception.Message);
+		public void LogError(Exception exception, string username) {
+			RasException rasException = exception as RasException;
+			Call("log_error", "username", username, "code", (rasException != null ? rasException.ErrorCode : 0).ToString(), "message", exception.Message);
 		}
 
 		public APIResponse GetAds() {

@@ -8,6 +8,8 @@ using System.Threading;
 using System.Net;
 using System.Globalization;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
 using System.Timers;
 using Timer = System.Threading.Timer;
 using DotRas;
@@ -57,9 +59,9 @@ namespace CallaVan {
 
 		protected void setup() {
 			try {
-				if (Settings.Default.AuthenticatedUser.Length > 0 && Settings.Default.AuthenticatedPass.Length > 0 && api.Authenticate(Settings.Default.AuthenticatedUser, Settings.Default.AuthenticatedPass).ok) {
+				if (Settings.Default.AuthenticatedUser.Length > 0 && Settings.Default.AuthenticatedPass.Length > 0 && api.Authenticate(Settings.Default.AuthenticatedUser, unprotect(Settings.Default.AuthenticatedPass)).ok) {
 					TimeLeft = api.TimeLeft;
-					UpdateLogin(Settings.Default.AuthenticatedUser, Settings.Default.AuthenticatedPass);
+					UpdateLogin(Settings.Default.AuthenticatedUser, unprotect(Settings.Default.AuthenticatedPass));
 					showConnect();
 				}
 				else {
@@ -80,6 +82,15 @@ namespace CallaVan {
 				Settings.Default.Save();
 				showLogin();
 			}
+		}
+
+		// The saved password is kept encrypted for the current Windows user, never as plain text.
+		private static string protect(string password) {
+			return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
+		}
+
+		private static string unprotect(string saved) {
+			return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(saved), null, DataProtectionScope.CurrentUser));
 		}
 
 		internal void init() {
@@ -733,7 +744,8 @@ namespace CallaVan {
 				}
 			}
 			else if (e.TimedOut || e.Error != null) {
-				RasException ex = (RasException)e.Error;
+				// A timeout comes without an error, and DotRas may give other errors than a RasException.
+				Exception ex = e.Error ?? new TimeoutException();
 				DeviceTypesIndex++;
 				if (DeviceTypesIndex < DeviceTypes.Length) {
 					connect();
@@ -744,7 +756,7 @@ namespace CallaVan {
 				}).Start();
 
 				MessageBox.Show(
-						string.Format(Localizer.GetString(StringId.MsgFatalError), ex.ErrorCode, ex.Message), "Error",
+						string.Format(Localizer.GetString(StringId.MsgFatalError), ex is RasException ? ((RasException)ex).ErrorCode : 0, ex.Message), "Error",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
 
 				if (!ConnectPanel.Visible) {
@@ -807,9 +819,11 @@ namespace CallaVan {
 							HttpWebRequest request =
 								(HttpWebRequest)WebRequest.Create(Settings.Default.WebUrl + "img/flags/" + ap.location + ".gif");
 							try {
-								HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-								Image loaded_image = Image.FromStream(response.GetResponseStream());
-								NewGAccessPoints.ImageList.Images.Add(loaded_image);
+								using (HttpWebResponse response = (HttpWebResponse)request.GetResponse()) {
+									// A copy, as an image read from a stream needs the stream for as long as it lives.
+									Image loaded_image = new Bitmap(Image.FromStream(response.GetResponseStream()));
+									NewGAccessPoints.ImageList.Images.Add(loaded_image);
+								}
 								ap.location_image_index = NewGAccessPoints.ImageList.Images.Count - 1;
 							}
 							catch (Exception) {
@@ -1137,7 +1151,7 @@ namespace CallaVan {
 						TimeLeft = api.TimeLeft;
 						if (SaveLogin.Checked) {
 							Settings.Default.AuthenticatedUser = Username.Text;
-							Settings.Default.AuthenticatedPass = Password.Text;
+							Settings.Default.AuthenticatedPass = protect(Password.Text);
 						}
 						else {
 							Settings.Default.AuthenticatedPass = "";

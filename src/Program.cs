@@ -26,7 +26,7 @@ namespace CallaVan
         /// <summary>
         /// Defines the window message we are sending so Windows knows how to handle it>
         /// </summary>
-        [DllImport("USER32.DLL", EntryPoint = "RegisterWindowMessageA",
+        [DllImport("USER32.DLL", EntryPoint = "RegisterWindowMessageW",
 CharSet = CharSet.Unicode, SetLastError = true, ExactSpelling = true,
 CallingConvention = CallingConvention.StdCall)]
         public static extern int RegisterWindowMessage(String pString);
@@ -101,6 +101,8 @@ CallingConvention = CallingConvention.StdCall)]
 
             RegistryKey appKey = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\App Paths\BrideVia.exe");
             string lang = appKey == null ? null : appKey.GetValue("lang", "en") as string;
+            if (appKey != null)
+                appKey.Close();
             // A missing key, a non-string value or any value other than "en" or "bg" falls back to
             // "en".
             if (lang == null || (!lang.Equals("en") && !lang.Equals("bg")))

@@ -5,7 +5,7 @@
 
 /* Registered messages take ids from 0xC000 to 0xFFFF. The id is a hash of the string, so every caller
  * of the same string, in any process, gets the same id. */
-int RegisterWindowMessageA(const unsigned short *name)
+int RegisterWindowMessageW(const unsigned short *name)
 {
 	unsigned int hash = 2166136261u;
 

@@ -85,6 +85,7 @@ namespace CallaVan.Tests {
 				window.LogIn(username, true);
 				window.Read(() => window.Get<ListBox>("NewGAccessPoints").SelectedIndex = 1);
 			}
+			Assert.DoesNotContain("secret1", Settings.Default.AuthenticatedPass);
 			using (Window window = new Window()) {
 				Assert.True(window.Shows("ConnectPanel"));
 				Assert.Equal("vpn.unreachable.invalid", window.Read(() => ((AccessPointOption)window.Get<ListBox>("NewGAccessPoints").SelectedItem).address));
