@@ -38,10 +38,10 @@ namespace CallaVan {
 		//delegates
 		delegate void UpdateConnectCallback(AccessPointOption[] options, string username, APIResponse status);
 
-		delegate void UpdateConnectCallback2(bool EnabledConnect);
+		delegate void UpdateConnectEnabledCallback(bool EnabledConnect);
 		delegate void UpdateLoginCallback(string username, string password, bool ButtonActive, bool HasError, string ErrorText);
 		delegate void UpdateStatusCallback(string username, AccessPointOption access_point, APIResponse ips, APIResponse status);
-		delegate void UpdateStatusCallback2(bool EnabledDisconnect);
+		delegate void UpdateStatusEnabledCallback(bool EnabledDisconnect);
 		delegate void showPanelCallback();
 		delegate void showWorkingPanelCallback(string message);
 
@@ -404,22 +404,22 @@ namespace CallaVan {
 			if (!rasPhoneBook.Entries.Contains(ConnectionName)) {
 
 				if (DeviceTypes[DeviceTypesIndex] == "PPTP") {
-					st = RasVpnStrategy.PptpOnly;
+					strategy = RasVpnStrategy.PptpOnly;
 				}
 				else if (DeviceTypes[DeviceTypesIndex] == "L2TP") {
-					st = RasVpnStrategy.L2tpOnly;
+					strategy = RasVpnStrategy.L2tpOnly;
 				}
 				else if (DeviceTypes[DeviceTypesIndex] == "SSTP") {
-					st = RasVpnStrategy.SstpOnly;
+					strategy = RasVpnStrategy.SstpOnly;
 				}
 				else if (DeviceTypes[DeviceTypesIndex] == "IKEv2") {
-					st = RasVpnStrategy.IkeV2Only;
+					strategy = RasVpnStrategy.IkeV2Only;
 				}
 
 				RasEntry myRasEntry = RasEntry.CreateVpnEntry(ConnectionName,
 																				  ((AccessPointOption)
 																					NewGAccessPoints.SelectedItem).address,
-																				  st,
+																				  strategy,
 																				  RasDevice.GetDeviceByName(
 																					"(" + DeviceTypes[DeviceTypesIndex] + ")",
 																					RasDeviceType.Vpn, false));
@@ -607,7 +607,7 @@ namespace CallaVan {
 
 		string[] DeviceTypes;
 		int DeviceTypesIndex;
-		RasVpnStrategy st;
+		RasVpnStrategy strategy;
 
 
 		private void ConnectButton_Click(object sender, EventArgs e) {
@@ -986,7 +986,7 @@ namespace CallaVan {
 		private void UpdateConnect(bool EnabledConnect) {
 			if (ConnectButton.InvokeRequired || LogoutButton.InvokeRequired) {
 				try {
-					Invoke(new UpdateConnectCallback2(UpdateConnect), EnabledConnect);
+					Invoke(new UpdateConnectEnabledCallback(UpdateConnect), EnabledConnect);
 				}
 				catch (Exception) {
 				}
@@ -1001,7 +1001,7 @@ namespace CallaVan {
 		private void UpdateStatus(bool EnabledDisconnect) {
 			if (DisconnectButton.InvokeRequired) {
 				try {
-					Invoke(new UpdateStatusCallback2(UpdateStatus), EnabledDisconnect);
+					Invoke(new UpdateStatusEnabledCallback(UpdateStatus), EnabledDisconnect);
 				}
 				catch (Exception) {
 				}
@@ -1089,10 +1089,10 @@ namespace CallaVan {
 				return TimeSpanString(StringTimeSpan(raw));
 			}
 			else {
-				DateTime ect = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-				DateTime tfl = ect.AddSeconds(Double.Parse(raw));
-				tfl = tfl.ToLocalTime();
-				return (tfl.Day + "-" + tfl.Month + "-" + tfl.Year + " " + tfl.Hour + ":" + tfl.Minute);
+				DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
+				DateTime expires = epoch.AddSeconds(Double.Parse(raw));
+				expires = expires.ToLocalTime();
+				return (expires.Day + "-" + expires.Month + "-" + expires.Year + " " + expires.Hour + ":" + expires.Minute);
 			}
 		}
 
