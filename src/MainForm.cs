@@ -569,7 +569,7 @@ namespace CallaVan {
 
 		}
 
-		internal static bool isConnected { get { return (Connected == null) ? false : true; } }
+		internal static bool isConnected { get { return Connected != null; } }
 
 		internal static RasConnection Connected {
 			get {
@@ -1071,11 +1071,9 @@ namespace CallaVan {
 		}
 
 		private string GetAccessPointLocation(string address) {
-			string name = "";
 			string flag = "";
 			foreach (AccessPointOption option in NewGAccessPoints.Items) {
 				if (option.address == address) {
-					name = option.display;
 					flag = option.location;
 					break;
 				}
@@ -1125,7 +1123,7 @@ namespace CallaVan {
 				else {
 					to =
 						TimeSpan.FromSeconds(Convert.ToInt32(AccountTimeout) -
-											 ((DateTime.Now.ToUniversalTime().Ticks - 621355968000000000)/10000000));
+											 ((DateTime.Now.ToUniversalTime().Ticks - 621355968000000000)/TimeSpan.TicksPerSecond));
 				}
 				return to;
 
@@ -1285,8 +1283,7 @@ namespace CallaVan {
 		}
 
 		protected override void WndProc(ref System.Windows.Forms.Message m) {
-			int nc = m.Msg;
-			if (nc == WM_NCHITTEST) {
+			if (m.Msg == WM_NCHITTEST) {
 				/* allow moving of window */
 				base.WndProc(ref m);
 				if ((int)m.Result == HTCLIENT) {
